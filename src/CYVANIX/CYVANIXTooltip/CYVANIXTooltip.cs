@@ -1,10 +1,8 @@
 using System;
 using DotNetNuke;
-using DotNetNuke.Security;
 using DotNetNuke.Services.Exceptions;
 using DotNetNuke.Entities.Modules;
 using DotNetNuke.Common.Utilities;
-using DotNetNuke.Entities.Modules.Actions;
 using Telerik.Web.UI;
 using DotNetNuke.Web.UI.WebControls;
 using Microsoft.VisualBasic;
