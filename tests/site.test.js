@@ -7,10 +7,12 @@ const site = `http://127.0.0.1:${process.env.PORT || 8080}/Default.aspx?mid=`;
 before(async () => {
 	for (let i = 0; i < 120; i++) {
 		try {
-			return await fetch(site + '1');
+			if ((await fetch(site + '1')).ok) {
+				return;
+			}
 		} catch (e) {
-			await new Promise(resolve => setTimeout(resolve, 1000));
 		}
+		await new Promise(resolve => setTimeout(resolve, 1000));
 	}
 });
 
