@@ -194,20 +194,20 @@ namespace CYVANIX.CYVANIXTooltip {
 				this.ddlRelativeTo.Items.Clear();
 				// Item values are the integer enum values and must match what SaveSettings writes,
 				// because FindItemByValue below looks the current setting up by that number.
-				this.ddlRelativeTo.Items.Add(new RadComboBoxItem(DotNetNuke.Services.Localization.Localization.GetString("BrowserWindow", LocalResourceFile), "2"));
-				this.ddlRelativeTo.Items.Add(new RadComboBoxItem(DotNetNuke.Services.Localization.Localization.GetString("Element", LocalResourceFile), "1"));
-				this.ddlRelativeTo.Items.Add(new RadComboBoxItem(DotNetNuke.Services.Localization.Localization.GetString("Mouse", LocalResourceFile), "0"));
+				this.ddlRelativeTo.Items.Add(new RadComboBoxItem(DotNetNuke.Services.Localization.Localization.GetString("BrowserWindow", LocalResourceFile), ((int)ToolTipRelativeDisplay.BrowserWindow).ToString()));
+				this.ddlRelativeTo.Items.Add(new RadComboBoxItem(DotNetNuke.Services.Localization.Localization.GetString("Element", LocalResourceFile), ((int)ToolTipRelativeDisplay.Element).ToString()));
+				this.ddlRelativeTo.Items.Add(new RadComboBoxItem(DotNetNuke.Services.Localization.Localization.GetString("Mouse", LocalResourceFile), ((int)ToolTipRelativeDisplay.Mouse).ToString()));
 				// If the stored value has no matching item, FindItemByValue returns null and
 				// setting Selected throws.
 				this.ddlRelativeTo.FindItemByValue(((int)theSettings.RelativeTo).ToString()).Selected = true;
 				
 				this.ddlHideEvent.Items.Clear();
-				// Listed values 1, 8, 2 and 4 are the only HideEvent values the form can select;
-				// any other stored number has no item to match.
-				this.ddlHideEvent.Items.Add(new RadComboBoxItem(DotNetNuke.Services.Localization.Localization.GetString("Default", LocalResourceFile), "1"));
-				this.ddlHideEvent.Items.Add(new RadComboBoxItem(DotNetNuke.Services.Localization.Localization.GetString("LeaveTargetAndToolTip", LocalResourceFile), "8"));
-				this.ddlHideEvent.Items.Add(new RadComboBoxItem(DotNetNuke.Services.Localization.Localization.GetString("LeaveToolTip", LocalResourceFile), "2"));
-				this.ddlHideEvent.Items.Add(new RadComboBoxItem(DotNetNuke.Services.Localization.Localization.GetString("ManualClose", LocalResourceFile), "4"));
+				// The four listed HideEvent values are the only ones the form can select; any other
+				// stored number has no item to match.
+				this.ddlHideEvent.Items.Add(new RadComboBoxItem(DotNetNuke.Services.Localization.Localization.GetString("Default", LocalResourceFile), ((int)ToolTipHideEvent.Default).ToString()));
+				this.ddlHideEvent.Items.Add(new RadComboBoxItem(DotNetNuke.Services.Localization.Localization.GetString("LeaveTargetAndToolTip", LocalResourceFile), ((int)ToolTipHideEvent.LeaveTargetAndToolTip).ToString()));
+				this.ddlHideEvent.Items.Add(new RadComboBoxItem(DotNetNuke.Services.Localization.Localization.GetString("LeaveToolTip", LocalResourceFile), ((int)ToolTipHideEvent.LeaveToolTip).ToString()));
+				this.ddlHideEvent.Items.Add(new RadComboBoxItem(DotNetNuke.Services.Localization.Localization.GetString("ManualClose", LocalResourceFile), ((int)ToolTipHideEvent.ManualClose).ToString()));
 				this.ddlHideEvent.FindItemByValue(((int)theSettings.HideEvent).ToString()).Selected = true;
 			}
 			// add extra javascript
